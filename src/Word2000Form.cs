@@ -56,6 +56,39 @@ namespace fenmefen
         }
 
         /// <summary>
+        /// 取得Word，首次使用时挂接文档关闭事件
+        /// </summary>
+        private Word.Application GetWord()
+        {
+            if (oWord == null)
+            {
+                oWord = (Word.Application)WordApplication.Inistance();
+                oWord.DocumentBeforeClose += new Word.ApplicationEvents4_DocumentBeforeCloseEventHandler(oWord_DocumentBeforeClose);
+            }
+            return oWord;
+        }
+
+        private void tabNewBtn_Click(object sender, EventArgs e)
+        {
+            Word.Document MyDoc = GetWord().Documents.Add(ref oMissing, ref oMissing, ref oMissing, ref oMissing);
+            WordDocs.Add(++NewDocs, MyDoc);
+            oWord.Visible = true;
+        }
+
+        private void tabEditBtn_Click(object sender, EventArgs e)
+        {
+            object FileName = tabEditFile.Text;
+            if (!System.IO.File.Exists(tabEditFile.Text))
+            {
+                MessageBox.Show("请选择要编辑的Word文档！", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            Word.Document MyDoc = GetWord().Documents.Open(ref FileName, ref oMissing, ref oMissing);
+            WordDocs[MyDoc.FullName] = MyDoc;
+            oWord.Visible = true;
+        }
+
+        /// <summary>
         /// 确定是否关闭
         /// </summary>
         protected override void btnClose_Click(object sender, EventArgs e)
