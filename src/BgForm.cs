@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace fenmefen
 {
     /// <summary>
-    /// 主窗口的基础界面：新建、编辑两个选项卡和关闭按钮
+    /// 主窗口的基础界面
     /// </summary>
     public class BgForm : Form
     {
@@ -29,14 +29,14 @@ namespace fenmefen
 
         private void InitializeComponent()
         {
-            this.tabControl = new System.Windows.Forms.TabControl();
-            this.tabNew = new System.Windows.Forms.TabPage("新建文档");
-            this.tabEdit = new System.Windows.Forms.TabPage("编辑文档");
-            this.tabNewBtn = new System.Windows.Forms.Button();
-            this.tabEditFile = new System.Windows.Forms.TextBox();
-            this.tabEditBrow = new System.Windows.Forms.Button();
-            this.tabEditBtn = new System.Windows.Forms.Button();
-            this.btnClose = new System.Windows.Forms.Button();
+            this.tabControl = new TabControl();
+            this.tabNew = new TabPage("新建文档");
+            this.tabEdit = new TabPage("编辑文档");
+            this.tabNewBtn = new Button();
+            this.tabEditFile = new TextBox();
+            this.tabEditBrow = new Button();
+            this.tabEditBtn = new Button();
+            this.btnClose = new Button();
             this.SuspendLayout();
             this.tabControl.Controls.Add(this.tabNew);
             this.tabControl.Controls.Add(this.tabEdit);
@@ -59,7 +59,7 @@ namespace fenmefen
             this.btnClose.Name = "btnClose";
             this.btnClose.Text = "关闭";
             this.btnClose.SetBounds(297, 249, 75, 23);
-            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+            this.btnClose.Click += new EventHandler(this.btnClose_Click);
             this.Controls.Add(this.tabControl);
             this.Controls.Add(this.btnClose);
             this.ResumeLayout(false);

@@ -55,9 +55,6 @@ namespace fenmefen
             }
         }
 
-        /// <summary>
-        /// 取得Word，首次使用时挂接文档关闭事件
-        /// </summary>
         private Word.Application GetWord()
         {
             if (oWord == null)

@@ -1,6 +1,5 @@
-// Stand-in for Microsoft.Office.Interop.Word (Word is not on these machines): only the members
-// the program calls. Each open document is a plain window titled with its name; closing it
-// closes the document.
+// Stand-in for Word's interop assembly, with the members the program calls: each open document is
+// a plain window titled with its name, and closing it closes the document.
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
@@ -57,7 +56,7 @@ namespace Microsoft.Office.Interop.Word
     {
         internal Application Application;
         internal List<Document> List = new List<Document>();
-        private int Count = 0;
+        private int Count;
 
         public Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible)
         {
