@@ -74,12 +74,12 @@ namespace fenmefen
 
         private void tabEditBtn_Click(object sender, EventArgs e)
         {
-            object FileName = tabEditFile.Text;
             if (!System.IO.File.Exists(tabEditFile.Text))
             {
                 MessageBox.Show("请选择要编辑的Word文档！", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
+            object FileName = tabEditFile.Text;
             Word.Document MyDoc = GetWord().Documents.Open(ref FileName, ref oMissing, ref oMissing);
             WordDocs[MyDoc.FullName] = MyDoc;
             oWord.Visible = true;
