@@ -59,7 +59,7 @@ namespace fenmefen
         {
             if (oWord == null)
             {
-                oWord = (Word.Application)WordApplication.Inistance();
+                oWord = (Word.Application)WordApplication.Instance();
                 oWord.DocumentBeforeClose += new Word.ApplicationEvents4_DocumentBeforeCloseEventHandler(oWord_DocumentBeforeClose);
             }
             return oWord;

@@ -12,7 +12,7 @@ namespace fenmefen
         /// Each retry calls this method again, so it can repeat as many times as the user chooses.
         /// Cancel rethrows the caught exception.
         /// </summary>
-        public static object Inistance()
+        public static object Instance()
         {
             try
             {
@@ -23,7 +23,7 @@ namespace fenmefen
                 DialogResult result = MessageBox.Show("加载Word失败,请确认是否已安装Word！\n\n", "错误", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                 if (result == DialogResult.Retry)
                 {
-                    return WordApplication.Inistance();
+                    return WordApplication.Instance();
                 }
                 else
                 {
