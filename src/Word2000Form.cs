@@ -18,8 +18,8 @@ namespace fenmefen
         /// 必需的设计器变量。
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        public Word2000Form(string WordVerion)
-            : base(WordVerion)
+        public Word2000Form(string WordVersion)
+            : base(WordVersion)
         {
             InitializeComponent();
             tabEditBrow.Click += new EventHandler(tabEditBrow_Click);
